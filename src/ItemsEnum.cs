@@ -1,0 +1,11 @@
+public enum ItemsEnum
+{
+	ItemsGodsFinger,
+	ItemsHeartOfAngel,
+	ItemsBugle,
+	ItemsSpartansouls,
+	ItemsBoulder,
+	bsc,
+	Life,
+	LifeMax
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// The in-game item bar, prefab UI/gameItemUI.
+/// </summary>
+public class gameItemUI : MonoBehaviour
+{
+	public TextMesh movesTxtObject;
+}
