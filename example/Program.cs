@@ -35,13 +35,13 @@ public static class Scenes
 
 	public static BloodLoop StartUp()
 	{
-		GameObject index = new GameObject("IndexGreatUUID");
-		index.SetActive(false);
-		index.AddComponent<IndexGreatUUID>();
-		SZUIDynamicFontProblemFix fix = index.AddComponent<SZUIDynamicFontProblemFix>();
+		GameObject fontFix = new GameObject("FontFix");
+		fontFix.SetActive(false);
+		SZUIDynamicFontProblemFix fix = fontFix.AddComponent<SZUIDynamicFontProblemFix>();
 		fix.font = Scenes.font;
 		fix.text = Scenes.characters;
-		index.SetActive(true);
+		fontFix.SetActive(true);
+		new GameObject("IndexGreatUUID").AddComponent<IndexGreatUUID>();
 		return new GameObject("Blood").AddComponent<BloodLoop>();
 	}
 
