@@ -12,7 +12,7 @@ Console.WriteLine("UUID " + Global.UUID + ", installed " + Global.installDate.To
 Console.WriteLine("prices: " + string.Join(", ", shop.shopItemPrice.Keys.Select(k => k + " " + shop.shopItemPriceLong[k])));
 // The stored value of an item is N x (its fixed multiplier in initPlayer + its count).
 Func<string, int, int> count = (item, multiplier) => int.Parse(Global.ItemsC[item]) / int.Parse(Global.ItemsC[item + "N"]) - multiplier;
-Console.WriteLine("lives " + count("Life", 8888) + " of " + count("LifeMax", 1188) + ", banners " + (Global.isShowBan ? "on" : "off"));
+Console.WriteLine("lives " + count("Life", 8888) + " of " + count("LifeMax", 1188) + " (Life stored as " + Global.ItemsC["Life"] + "), banners " + (Global.isShowBan ? "on" : "off"));
 Console.WriteLine("stages: " + string.Join(", ", Global.canfill.Keys.Select(k => k + " fill " + Global.canfill[k] + " max " + Global.maxChacter[k])));
 Console.WriteLine("blood x " + blood.transform.localPosition.x);
 LevelScript level = Scenes.Level();
