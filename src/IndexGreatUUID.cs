@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -68,8 +69,8 @@ public class IndexGreatUUID : MonoBehaviour
 			string uuuid = Guid.NewGuid().ToString();
 			PlayerPrefs.SetString("UUID", uuuid);
 			// The date is stored as DateTime.ToString text and read back with Convert.ToDateTime.
-			// Both use the current culture's format.
-			PlayerPrefs.SetString("installDate", nowdate.ToString());
+			// Both use the invariant culture, so a later change of language or region still reads it.
+			PlayerPrefs.SetString("installDate", nowdate.ToString(CultureInfo.InvariantCulture));
 			Global.UUID = uuuid;
 			Global.installDate = nowdate;
 			this.initPlayer();
@@ -77,7 +78,7 @@ public class IndexGreatUUID : MonoBehaviour
 		else
 		{
 			Global.UUID = PlayerPrefs.GetString("UUID");
-			Global.installDate = Convert.ToDateTime(PlayerPrefs.GetString("installDate"));
+			Global.installDate = Convert.ToDateTime(PlayerPrefs.GetString("installDate"), CultureInfo.InvariantCulture);
 			this.readSlot();
 		}
 		// Both paths read these per-stage values from the prefabs under Resources/Stages, keyed by

@@ -92,7 +92,7 @@ public class LevelScript : MonoBehaviour
 	{
 		// Slides the manager 40 units over 0.6 s. The object is destroyed at 0.8 s, after the
 		// tween's completion callback.
-		LeanTween.moveLocalX(this.gameManager.gameObject, this.gameManager.transform.position.x + 40f, 0.6f).setEase(LeanTweenType.easeInBack).setOnComplete(new Action(this.onddd));
+		LeanTween.moveLocalX(this.gameManager.gameObject, this.gameManager.transform.localPosition.x + 40f, 0.6f).setEase(LeanTweenType.easeInBack).setOnComplete(new Action(this.onddd));
 		UnityEngine.Object.Destroy(base.gameObject, 0.8f);
 	}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -74,12 +75,18 @@ public class StartUpTests : GameTest
 	[Fact]
 	public void LaterStartReadsTheSaveByTheStoredUuid()
 	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		Scenes.StartUp();
 		string uuid = Global.UUID;
 		ES2.Save<int>(7, Tag("LevelNow"));
 		Dictionary<string, string> items = new Dictionary<string, string>(Global.ItemsC);
+		// The device's language or region changed since the first start.
+		CultureInfo.CurrentCulture = new CultureInfo("en-US");
 		Restart();
+		CultureInfo.CurrentCulture = culture;
 		Assert.Equal(uuid, Global.UUID);
+		Assert.Equal(DateTime.Now.Date, Global.installDate);
 		Assert.Equal(7, Global.LevelNow);
 		Assert.Equal(items, Global.ItemsC);
 	}
