@@ -57,7 +57,7 @@ public class StartUpTests : GameTest
 		Scenes.StartUp();
 		Assert.Equal(Global.UUID, PlayerPrefs.GetString("UUID"));
 		Assert.True(Guid.TryParse(Global.UUID, out Guid _));
-		Assert.Equal(DateTime.Now.Date, Convert.ToDateTime(PlayerPrefs.GetString("installDate")));
+		Assert.Equal(DateTime.Now.Date, Convert.ToDateTime(PlayerPrefs.GetString("installDate"), CultureInfo.InvariantCulture));
 		Assert.Equal(1, ES2.Load<int>(Tag("LevelNow")));
 		Assert.Equal(2000, ES2.LoadDictionary<string, string>("logo.gif?tag=stars" + IndexGreatUUID.jiamistr).Count);
 		Assert.Equal("-1,0,0,0,0,0", ES2.LoadDictionary<string, string>(Tag("CharactersSlot"))["Wizards"]);
