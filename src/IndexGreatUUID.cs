@@ -66,12 +66,12 @@ public class IndexGreatUUID : MonoBehaviour
 		if (PlayerPrefs.GetString("UUID") == string.Empty)
 		{
 			DateTime nowdate = DateTime.Now.Date;
-			string uuuid = Guid.NewGuid().ToString();
-			PlayerPrefs.SetString("UUID", uuuid);
+			string uuid = Guid.NewGuid().ToString();
+			PlayerPrefs.SetString("UUID", uuid);
 			// The date is stored as DateTime.ToString text and read back with Convert.ToDateTime.
 			// Both use the invariant culture, so a later change of language or region still reads it.
 			PlayerPrefs.SetString("installDate", nowdate.ToString(CultureInfo.InvariantCulture));
-			Global.UUID = uuuid;
+			Global.UUID = uuid;
 			Global.installDate = nowdate;
 			this.initPlayer();
 		}
@@ -281,8 +281,7 @@ public class IndexGreatUUID : MonoBehaviour
 		ES2.Save<bool>(Global.teach10, "usesig10");
 		// New saves carry the adsBug101 marker, so the one-time reset in readSlot never fires for
 		// them.
-		bool value = true;
-		ES2.Save<bool>(value, "Global.png?tag=adsBug101" + IndexGreatUUID.jiamistr);
+		ES2.Save<bool>(true, "Global.png?tag=adsBug101" + IndexGreatUUID.jiamistr);
 		Global.fallTimes = 0;
 		ES2.Save<int>(Global.fallTimes, "Global.png?tag=fallTimes" + IndexGreatUUID.jiamistr);
 	}
@@ -310,10 +309,9 @@ public class IndexGreatUUID : MonoBehaviour
 		}
 		else
 		{
-			string stwww = string.Empty;
 			WWW httpwww = new WWW("http://bfb.example/bfba.txt");
 			yield return httpwww;
-			stwww = httpwww.text;
+			string stwww = httpwww.text;
 			// Newlines and spaces are stripped, so "1\n" or " 1 " matches. Any other body,
 			// including an empty one, leaves banners off.
 			stwww = stwww.Replace('\n', ' ');
