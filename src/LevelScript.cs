@@ -11,7 +11,7 @@ public class LevelScript : MonoBehaviour
 	private void Awake()
 	{
 		this.tkcamera.transform.parent = base.transform;
-		this.btnvc3 = this.gameCamera.ScreenToWorldPoint(new Vector3(0f, 0f, 0f));
+		this.screenBottomLeft = this.gameCamera.ScreenToWorldPoint(new Vector3(0f, 0f, 0f));
 		Global.Cansuggestion = true;
 		BattleManager.initBattle();
 		if (Global.LevelNow == 1)
@@ -29,10 +29,10 @@ public class LevelScript : MonoBehaviour
 		{
 			BattleManager.InbattleChacter.Add((Chacter)Enum.Parse(typeof(Chacter), a));
 		}
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("UI/gameItemUI"));
-		gameObject.transform.parent = this.tk2danchor.transform;
-		gameObject.transform.localPosition = new Vector3(7.732653f, 23.56473f, 18f);
-		this.gmui = gameObject.GetComponent<gameItemUI>();
+		GameObject itemUI = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("UI/gameItemUI"));
+		itemUI.transform.parent = this.tk2danchor.transform;
+		itemUI.transform.localPosition = new Vector3(7.732653f, 23.56473f, 18f);
+		this.gmui = itemUI.GetComponent<gameItemUI>();
 	}
 
 	private IEnumerator TopFootmove()
@@ -51,16 +51,12 @@ public class LevelScript : MonoBehaviour
 		JMFUtils.gm.canMove = false;
 		base.StartCoroutine("domove");
 		this.winning.movesText = this.gmui.movesTxtObject;
-		string text = Global.CharactersSlot[Chacter.Coins.ToString()].ToString();
-		string[] array = text.Split(new char[]
-		{
-			','
-		});
-		if (array.Length > 0)
+		string[] coinsSlot = Global.CharactersSlot[Chacter.Coins.ToString()].Split(',');
+		if (coinsSlot.Length > 0)
 		{
 			// The first Coins field is passed to AttackValues.getData, and the x of the result
 			// becomes Coinsper. int.Parse throws if that field is not an integer.
-			Global.Coinsper = (int)AttackValues.getData(Chacter.Coins, int.Parse(array[0])).x;
+			Global.Coinsper = (int)AttackValues.getData(Chacter.Coins, int.Parse(coinsSlot[0])).x;
 		}
 		if (Global.LevelNow != 1)
 		{
@@ -92,11 +88,11 @@ public class LevelScript : MonoBehaviour
 	{
 		// Slides the manager 40 units over 0.6 s. The object is destroyed at 0.8 s, after the
 		// tween's completion callback.
-		LeanTween.moveLocalX(this.gameManager.gameObject, this.gameManager.transform.localPosition.x + 40f, 0.6f).setEase(LeanTweenType.easeInBack).setOnComplete(new Action(this.onddd));
+		LeanTween.moveLocalX(this.gameManager.gameObject, this.gameManager.transform.localPosition.x + 40f, 0.6f).setEase(LeanTweenType.easeInBack).setOnComplete(this.onExitTweenComplete);
 		UnityEngine.Object.Destroy(base.gameObject, 0.8f);
 	}
 
-	private void onddd()
+	private void onExitTweenComplete()
 	{
 		this.gameCamera.enabled = false;
 	}
@@ -117,7 +113,7 @@ public class LevelScript : MonoBehaviour
 
 	public tk2dCamera tk2dcam;
 
-	private Vector3 btnvc3;
+	private Vector3 screenBottomLeft;
 
 	private gameItemUI gmui;
 }
