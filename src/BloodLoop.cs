@@ -11,7 +11,7 @@ public class BloodLoop : MonoBehaviour
 		// Moves at 820 units per second, independent of frame rate. Past x 1400 it wraps to -1400,
 		// so one pass takes about 3.4 s (2800 / 820).
 		this.delta = Time.deltaTime;
-		this.x = this.speed * 1f * this.delta;
+		this.x = this.speed * this.delta;
 		base.transform.localPosition = new Vector3(base.transform.localPosition.x + this.x, base.transform.localPosition.y, base.transform.localPosition.z);
 		if (base.transform.localPosition.x >= 1400f)
 		{

@@ -42,8 +42,7 @@ public class SZUIDynamicFontProblemFix : MonoBehaviour
 		{
 			if (SZUIDynamicFontProblemFix.inst == null)
 			{
-				GameObject gameObject = new GameObject(typeof(SZUIDynamicFontProblemFix).Name);
-				SZUIDynamicFontProblemFix.inst = gameObject.AddComponent<SZUIDynamicFontProblemFix>();
+				SZUIDynamicFontProblemFix.inst = new GameObject(typeof(SZUIDynamicFontProblemFix).Name).AddComponent<SZUIDynamicFontProblemFix>();
 			}
 			return SZUIDynamicFontProblemFix.inst;
 		}
